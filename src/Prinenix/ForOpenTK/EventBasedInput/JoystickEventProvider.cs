@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using OpenTK.Input;
+
+namespace Prinenix.ForOpenTK.EventBasedInput
+{
+    /// <summary>
+    /// 向订阅的目标事件分发实时读入的手柄数据  
+    /// </summary>
+    public class JoystickEventProvider : EventProvider
+    {
+        /// <summary>
+        /// Raw stick position, one value per axis.
+        /// </summary>
+        public class AxisArg
+        {
+            public float AxisHor, AxisVer;
+        }
+
+        public class EventArg
+        {
+            /// <summary>
+            /// One flag per stick direction. The fields are public, so handlers can change them.
+            /// </summary>
+            public bool AxisLeft, AxisRight, AxisUp, AxisDown;
+            private readonly AxisArg Axis;
+
+            private readonly ICollection<JoystickButton> list;
+
+            internal EventArg(ICollection<JoystickButton> m_list, AxisArg m_Axis)
+            {
+
+            }
+
+            public bool ContainsButton(JoystickButton key)
+            {
+                return false;
+            }
+            public bool HasDatas
+            {
+                get
+                {
+                    return true;
+                    
+                }
+            }
+        }
+
+        public delegate void Handler(object sender, EventArg e);
+
+        /// <summary>
+        /// 事件: 按键按下的情况
+        /// </summary>
+        public event Handler ButtonsDown;
+
+        /// <summary>
+        /// 事件: 按下一次之后, 此事件不会触发, 直到释放了对应键位之后才会进行下一次触发
+        /// </summary>
+        public event Handler ButtonsDownOnce;
+
+        /// <summary>
+        /// 事件: 按键松开的情况
+        /// </summary>
+        public event Handler ButtonsUp;
+
+        /// <summary>
+        /// 事件: 应该在按下某一时段时调用的事件
+        /// </summary>
+        public event Handler ButtonsPress;
+
+        /// <summary>
+        /// Each stick direction has its own StatusData, so it is tracked like a separate button.
+        /// </summary>
+        private EventProvider.StatusData AxisStatus_Left, AxisStatus_Right, AxisStatus_Up, AxisStatus_Down;
+
+        public JoystickEventProvider(long checkInterval) : base(checkInterval)
+        {
+        }
+
+        public void ModifyTargetJoystickID(int targetJoystickID)
+        {
+
+        }
+
+        /// <summary>
+        /// One StatusData per JoystickButton, kept apart from the four axis records.
+        /// </summary>
+        private Dictionary<JoystickButton, StatusData> ButtonStatus;
+        private long RepeatDelay;
+        /// <summary>
+        /// Stays 0 until ModifyTargetJoystickID sets it.
+        /// </summary>
+        private int TargetJoystickID;
+
+        /// <summary>
+        /// 详见父类同名方法!!
+        /// </summary>
+        protected override void CheckStatus()
+        {
+
+        }
+    }
+}

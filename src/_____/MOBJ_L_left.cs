@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+
+
+namespace 俄罗斯方块
+{
+    /// <summary>
+    /// L形方块类
+    /// </summary>
+    class MOBJ_L_left : MOBJ_Base
+    {
+        Color color;
+        BoolArray Shape_A, Shape_B, Shape_C, Shape_D;
+
+        public MOBJ_L_left()
+            : base()
+        {
+            this.color = getColor();
+            this.Canturn = true;
+
+            this.Shape_A = new BoolArray(2, 3, new ObjectPoint(RightDiection));
+            this.Shape_B = new BoolArray(3, 2);
+            this.Shape_C = new BoolArray(3, 3);
+            this.Shape_D = new BoolArray(3, 3);
+
+            this.Shape_A.Fill(
+                true, true, true,
+                true, false, false
+            );
+            this.Shape_B.Fill(
+                true, true,
+                false, true,
+                false, true
+            );
+            this.Shape_C.Fill(
+                false, false, true,
+                true, true, true,
+                false, false, false
+            );
+            this.Shape_D.Fill(
+                false, true, false,
+                false, true, false,
+                false, true, true
+            );
+
+            this.BoolTable_Show = this.Shape_A;
+            this.ThisTime = this.requestTime;
+        }
+
+
+        public override void DisplayBig(Graphics g)
+        {
+            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
+            {
+                for (int i = 0; i < Shape_A.X; i++)
+                    for (int j = 0; j < Shape_A.Y; j++)
+                        if (this.BoolTable_Show.getValueAt(i, j))
+                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
+            }
+            else
+                for (int i = 0; i < Shape_C.X; i++)
+                    for (int j = 0; j < Shape_C.Y; j++)
+                        if (this.BoolTable_Show.getValueAt(i, j))
+                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
+        }
+
+        public override void DisplaySmall(Graphics g)
+        {
+            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
+            {
+                for (int i = 0; i < Shape_B.X; i++)
+                    for (int j = 0; j < Shape_B.Y; j++)
+                        if (this.BoolTable_Show.getValueAt(i, j))
+                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
+            }
+            else
+                for (int i = 0; i < Shape_D.X; i++)
+                    for (int j = 0; j < Shape_D.Y; j++)
+                        if (this.BoolTable_Show.getValueAt(i, j))
+                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
+        }
+
+    }
+}

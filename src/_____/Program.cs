@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using Prinenix;
+
+namespace 俄罗斯方块
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        internal static void Main()
+        {
+            // Subscribed before the form is created, so failures during startup also reach the
+            // handler.
+            Prinenix.UnknownExceptionHandler.ErrorHandlerEvent += Unknow_ErrorHandlerEvent;
+            old.Tools.IDisposableHelper.DefaultMessageBoxShowAction = PubClass.Msg_Show; //使用中文提示框,我自己有一个
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMain());
+        }
+
+
+        private static void Unknow_ErrorHandlerEvent(UnknownExceptionHandler.ErrorData data)
+        {
+            MessageBox.Show(data.ToString(), "帮助我改善-本程序出错了");
+        }
+    }
+}
