@@ -10,7 +10,7 @@ namespace Prinenix
 	/// </summary>
 	internal class UnknownExceptionHandler
 	{
-		internal event Action<ErrorData> ErrorHandlerEvent;
+		internal static event Action<ErrorData> ErrorHandlerEvent;
 		
 		internal static string TerminatingDialog_Message = string.Empty;
 		
@@ -19,14 +19,14 @@ namespace Prinenix
 		/// <summary>
 		/// 初始化异常处理
 		/// </summary>
-		internal void Init()
+		internal static void Init()
 		{
 			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 			Application.ThreadException += Application_ThreadException;
 			AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 		}
 
-		private void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+		private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
 		{
 			ErrorData data = new ErrorData();
 			data.HandleType = Type_UnknownExceptionHandler.Application_ThreadException;
@@ -36,7 +36,7 @@ namespace Prinenix
 			if (ErrorHandlerEvent != null) ErrorHandlerEvent(data);
 		}
 
-		private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+		private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
 			Exception ex = (Exception)e.ExceptionObject;
 			ErrorData data = new ErrorData();
@@ -63,6 +63,11 @@ namespace Prinenix
 	        public object Sender { get; set; }
 	        public Exception ErrorException { get; set; }
 	        public string ThreadName { get; set; }
+
+	        public override string ToString()
+	        {
+		        return HandleType + " (线程: " + ThreadName + ")\n\n" + ErrorException;
+	        }
         }
 
     }

@@ -29,6 +29,43 @@ namespace 俄罗斯方块
         }
 
         /// <summary>
+        /// 构造函数, 带有起点
+        /// </summary>
+        public BoolArray(int m_RowSize, int m_ColumnSize, ObjectPoint m_Origin) : this(m_RowSize, m_ColumnSize)
+        {
+        }
+
+        /// <summary>
+        /// 行数
+        /// </summary>
+        public int X
+        {
+            get { return RowSize; }
+        }
+
+        /// <summary>
+        /// 列数
+        /// </summary>
+        public int Y
+        {
+            get { return ColumnSize; }
+        }
+
+        /// <summary>
+        /// 逐行填充
+        /// </summary>
+        public void Fill(params bool[] values)
+        {
+            for (int index = 0; index < values.Length; index++)
+                data[index] = values[index];
+        }
+
+        public bool getValueAt(int rowIndex, int columnIndex)
+        {
+            return this[rowIndex, columnIndex];
+        }
+
+        /// <summary>
         /// Row count is dimension 0 and column count dimension 1, copied one cell at a time.
         /// </summary>
         public BoolArray(bool[,] sharpData) : this(sharpData.GetLength(0), sharpData.GetLength(1))
@@ -73,6 +110,24 @@ namespace 俄罗斯方块
             newBool.data = (BitArray)this.data.Clone();
 
             return newBool;
+        }
+    }
+
+    /// <summary>
+    /// 物体上的一个点
+    /// </summary>
+    public class ObjectPoint
+    {
+        public readonly int X, Y;
+
+        public ObjectPoint(int x) : this(x, 0)
+        {
+        }
+
+        public ObjectPoint(int x, int y)
+        {
+            X = x;
+            Y = y;
         }
     }
 }

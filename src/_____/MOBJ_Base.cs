@@ -145,6 +145,87 @@ namespace 俄罗斯方块
         {
             origin.Y += 1;
         }
+
+        //以下为旧形状类使用的成员
+        protected const int LeftDiection = 0, RightDiection = 1;
+        protected bool Canturn;
+        protected int requestTime, ThisTime;
+
+        /// <summary>
+        /// 所在行
+        /// </summary>
+        public int X
+        {
+            get { return origin.X; }
+        }
+
+        /// <summary>
+        /// 所在列
+        /// </summary>
+        public int Y
+        {
+            get { return origin.Y; }
+        }
+
+        /// <summary>
+        /// 当前的方向, 即status
+        /// </summary>
+        protected int cur_Direction
+        {
+            get { return status; }
+        }
+
+        /// <summary>
+        /// 当前状态下显示的形状
+        /// </summary>
+        protected BoolArray BoolTable_Show
+        {
+            get { return nowShape; }
+            set
+            {
+                if (status == 0)
+                    ShapeA = value;
+                else if (status == 1)
+                    ShapeB = value;
+                else if (status == 2)
+                    ShapeC = value;
+                else
+                    ShapeD = value;
+            }
+        }
+
+        /// <summary>
+        /// 为此物体取一个颜色
+        /// </summary>
+        protected Color getColor()
+        {
+            Tint = Color.FromArgb(PubClass.Randomer.Next(64, 256), PubClass.Randomer.Next(64, 256), PubClass.Randomer.Next(64, 256));
+            return Tint;
+        }
+
+        /// <summary>
+        /// 在游戏界面的row行column列画一格
+        /// </summary>
+        protected void display_Block_Big(Graphics g, int row, int column, Color color)
+        {
+            new Block(PubClass.type_Block.big, color, new Point(row, column), g);
+        }
+
+        /// <summary>
+        /// 在预览界面的row行column列画一格
+        /// </summary>
+        protected void display_Block_Small(Graphics g, int row, int column, Color color)
+        {
+            new Block(PubClass.type_Block.small, color, new Point(row, column), g);
+        }
+
+        /// <summary>
+        /// 画地板上的一格
+        /// </summary>
+        public void display_Block(Graphics g, int row, int column)
+        {
+            display_Block_Big(g, row, column, Color.Gray);
+        }
     }
     /// <summary>
     /// Four distinct 3x3 rotations of the L piece, in clockwise order A to D.

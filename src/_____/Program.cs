@@ -15,6 +15,7 @@ namespace 俄罗斯方块
             // Subscribed before the form is created, so failures during startup also reach the
             // handler.
             Prinenix.UnknownExceptionHandler.ErrorHandlerEvent += Unknow_ErrorHandlerEvent;
+            Prinenix.UnknownExceptionHandler.Init();
             old.Tools.IDisposableHelper.DefaultMessageBoxShowAction = PubClass.Msg_Show; //使用中文提示框,我自己有一个
 
             Application.EnableVisualStyles();

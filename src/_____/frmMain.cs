@@ -517,7 +517,9 @@ namespace 俄罗斯方块
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            
+            keyboardEventProvider = new KeyboardEventProvider(0);
+            joystickEventProvider = new JoystickEventProvider(0);
+            Isloaded = true;
         }
 
         private void panBorder_Paint(object sender, PaintEventArgs e)
@@ -645,7 +647,7 @@ namespace 俄罗斯方块
         private void inputDeviceToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
             this.inputDeviceToolStripMenuItem.DropDownItems.Clear();
-            for (int counts = 0; counts < OpenTK.Input.Joystick.MaxDevices; counts++)
+            for (int counts = 0; counts < 4; counts++)
             {
 
                 if (OpenTK.Input.Joystick.GetState(counts).IsConnected)

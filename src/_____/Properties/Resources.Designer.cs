@@ -29,7 +29,11 @@ namespace 俄罗斯方块.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("俄罗斯方块.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
         
@@ -40,9 +44,10 @@ namespace 俄罗斯方块.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
@@ -51,7 +56,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap BackgroundImage {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("BackgroundImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -60,7 +66,7 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.IO.UnmanagedMemoryStream fullline {
             get {
-                return null;
+                return ResourceManager.GetStream("fullline", resourceCulture);
             }
         }
 
@@ -69,7 +75,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap FullLine1 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("FullLine1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -78,7 +85,7 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.IO.UnmanagedMemoryStream gameover {
             get {
-                return null;
+                return ResourceManager.GetStream("gameover", resourceCulture);
             }
         }
         
@@ -87,7 +94,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap Icon1 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("Icon1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -96,7 +104,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage1 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -105,7 +114,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage2 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -114,7 +124,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage3 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage3", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -123,7 +134,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage4 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -132,7 +144,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage5 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage5", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -141,7 +154,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap LevelImage6 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("LevelImage6", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -150,7 +164,7 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.IO.UnmanagedMemoryStream levelup {
             get {
-                return null;
+                return ResourceManager.GetStream("levelup", resourceCulture);
             }
         }
         
@@ -159,7 +173,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap NEW {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("NEW", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -168,7 +183,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap pause {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("pause", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -177,7 +193,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap StarImage {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("StarImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -186,7 +203,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap updata {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("updata", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
 
@@ -195,7 +213,7 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.IO.UnmanagedMemoryStream WinSound {
             get {
-                return null;
+                return ResourceManager.GetStream("WinSound", resourceCulture);
             }
         }
         
@@ -204,7 +222,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap 手柄操纵 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("手柄操纵", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         
@@ -213,7 +232,8 @@ namespace 俄罗斯方块.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap 键盘操纵 {
             get {
-                return null;
+                object obj = ResourceManager.GetObject("键盘操纵", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
     }

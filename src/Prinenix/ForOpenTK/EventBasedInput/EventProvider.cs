@@ -34,6 +34,16 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public bool IsDisposed { get; private set; } = false;
 
+        /// <summary>
+        /// 刷新输入状态的时间间隔(ms), 0或以下时使用DEFAULT_CHECK_INTERVAL
+        /// </summary>
+        protected long CheckInterval;
+
+        /// <summary>
+        /// 获取一个值, 该值指示供应线程是否在运行
+        /// </summary>
+        public bool IsProviding { get; private set; }
+
 
 
 
@@ -43,6 +53,7 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public EventProvider(long checkInterval)
         {
+            CheckInterval = checkInterval;
         }
 
         /// <summary>
@@ -76,6 +87,7 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public void EnableToProvide()
         {
+            IsProviding = true;
         }
 
         /// <summary>
@@ -85,6 +97,7 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public void DisableToProvide()
         {
+            IsProviding = false;
         }
 
 

@@ -82,6 +82,33 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         }
 
         /// <summary>
+        /// 读取手柄状态的时间间隔(ms), 0为默认值
+        /// </summary>
+        public long JoystickRetrieveInterval
+        {
+            get { return CheckInterval; }
+            set { CheckInterval = value; }
+        }
+
+        /// <summary>
+        /// 以指定的时间间隔开始读取指定的手柄
+        /// </summary>
+        public void EnableJoyStickEvents(int targetJoystickID, long interval)
+        {
+            ModifyTargetJoystickID(targetJoystickID);
+            JoystickRetrieveInterval = interval;
+            EnableToProvide();
+        }
+
+        /// <summary>
+        /// 指定的手柄是否已连接, 并且正在被读取
+        /// </summary>
+        public bool IsJoystickConnectedAndEnabled(int joystickID)
+        {
+            return IsProviding && joystickID == TargetJoystickID && Joystick.GetState(joystickID).IsConnected;
+        }
+
+        /// <summary>
         /// One StatusData per JoystickButton, kept apart from the four axis records.
         /// </summary>
         private Dictionary<JoystickButton, StatusData> ButtonStatus;
