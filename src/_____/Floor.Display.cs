@@ -16,5 +16,15 @@ namespace 俄罗斯方块
         {
             PrintFloorBlocks(g);
         }
+
+        /// <summary>
+        /// MOBJNext成为当前的方块, 从顶部中间进入; 再产生新的MOBJNext
+        /// </summary>
+        public void NextMOBJ()
+        {
+            MOBJ = MOBJNext;
+            MOBJ.Origin = new Point(0, (FloorHeigth - MOBJ.nowShape.Y) / 2);
+            MOBJNext = Create_MOBJ();
+        }
     }
 }

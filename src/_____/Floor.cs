@@ -100,6 +100,7 @@ namespace 俄罗斯方块
             //  随机产生第一个Block
             MOBJ = Create_MOBJ();
             MOBJNext = Create_MOBJ();
+            MOBJ.Origin = new Point(0, (FloorHeigth - MOBJ.nowShape.Y) / 2);
             //  初始的分数
             Score = 0;
             IsGameOver = false;

@@ -147,7 +147,7 @@ namespace 俄罗斯方块
         }
 
         //以下为旧形状类使用的成员
-        protected const int LeftDiection = 0, RightDiection = 1;
+        protected const int RightDiection = 1;
         protected bool Canturn;
         protected int requestTime, ThisTime;
 
@@ -165,14 +165,6 @@ namespace 俄罗斯方块
         public int Y
         {
             get { return origin.Y; }
-        }
-
-        /// <summary>
-        /// 当前的方向, 即status
-        /// </summary>
-        protected int cur_Direction
-        {
-            get { return status; }
         }
 
         /// <summary>
@@ -220,6 +212,21 @@ namespace 俄罗斯方块
         }
 
         /// <summary>
+        /// 画出当前状态的形状, big为游戏界面, 否则为预览界面
+        /// </summary>
+        protected void DisplayShape(Graphics g, Color color, bool big)
+        {
+            BoolArray shape = nowShape;
+            for (int i = 0; i < shape.X; i++)
+                for (int j = 0; j < shape.Y; j++)
+                    if (shape.getValueAt(i, j))
+                        if (big)
+                            display_Block_Big(g, X + i, Y + j, color);
+                        else
+                            display_Block_Small(g, X + i, Y + j, color);
+        }
+
+        /// <summary>
         /// 画地板上的一格
         /// </summary>
         public void display_Block(Graphics g, int row, int column)
@@ -256,7 +263,7 @@ namespace 俄罗斯方块
         /// <param name="g"></param>
         public override void DisplayBig(Graphics g)
         {
-           
+            DisplayShape(g, color, true);
         }
 
 
@@ -266,7 +273,7 @@ namespace 俄罗斯方块
         /// <param name="g"></param>
         public override void DisplaySmall(Graphics g)
         {
-           
+            DisplayShape(g, color, false);
         }
     }
 
@@ -300,7 +307,7 @@ namespace 俄罗斯方块
         /// <param name="g"></param>
         public override void DisplayBig(Graphics g)
         {
-           
+            DisplayShape(g, color, true);
         }
 
         /// <summary>
@@ -309,7 +316,7 @@ namespace 俄罗斯方块
         /// <param name="g"></param>
         public override void DisplaySmall(Graphics g)
         {
-           
+            DisplayShape(g, color, false);
         }
     }
 

@@ -18,6 +18,7 @@ namespace 俄罗斯方块
                 true,
                 true
             );
+            ShapeA = ShapeB = ShapeC = ShapeD = Shape_A;
             this.BoolTable_Show = Shape_A;
         }
 
@@ -29,18 +30,12 @@ namespace 俄罗斯方块
 
         public override void DisplayBig(Graphics g)
         {
-            for (int i = 0; i < 2; i++)
-                for (int j = 0; j < 2; j++)
-                    if (this.BoolTable_Show.getValueAt(i, j))
-                        display_Block_Big(g, X + i, Y + j, this.color);
+            DisplayShape(g, this.color, true);
         }
 
         public override void DisplaySmall(Graphics g)
         {
-            for (int i = 0; i < 2; i++)
-                for (int j = 0; j < 2; j++)
-                    if (this.BoolTable_Show.getValueAt(i, j))
-                        display_Block_Small(g, X + i, Y + j, this.color);
+            DisplayShape(g, this.color, false);
         }
 
     }

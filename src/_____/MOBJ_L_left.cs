@@ -43,6 +43,10 @@ namespace 俄罗斯方块
                 false, true, true
             );
 
+            ShapeA = this.Shape_A;
+            ShapeB = this.Shape_B;
+            ShapeC = this.Shape_C;
+            ShapeD = this.Shape_D;
             this.BoolTable_Show = this.Shape_A;
             this.ThisTime = this.requestTime;
         }
@@ -50,34 +54,12 @@ namespace 俄罗斯方块
 
         public override void DisplayBig(Graphics g)
         {
-            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
-            {
-                for (int i = 0; i < Shape_A.X; i++)
-                    for (int j = 0; j < Shape_A.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
-            }
-            else
-                for (int i = 0; i < Shape_C.X; i++)
-                    for (int j = 0; j < Shape_C.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
+            DisplayShape(g, this.color, true);
         }
 
         public override void DisplaySmall(Graphics g)
         {
-            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
-            {
-                for (int i = 0; i < Shape_B.X; i++)
-                    for (int j = 0; j < Shape_B.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
-            }
-            else
-                for (int i = 0; i < Shape_D.X; i++)
-                    for (int j = 0; j < Shape_D.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
+            DisplayShape(g, this.color, false);
         }
 
     }

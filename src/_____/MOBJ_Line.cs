@@ -29,6 +29,8 @@ namespace 俄罗斯方块
                 true,
                 true
             );
+            ShapeA = ShapeC = this.Shape_A;
+            ShapeB = ShapeD = this.Shape_B;
             this.BoolTable_Show = this.Shape_A;
             this.ThisTime = this.requestTime;
         }
@@ -36,17 +38,12 @@ namespace 俄罗斯方块
 
         public override void DisplayBig(Graphics g)
         {
-            for (int i = 0; i < Shape_A.X; i++)
-                if (this.BoolTable_Show.getValueAt(i, 0))
-                    display_Block_Big(g, this.X + i, this.Y, this.color);
-
+            DisplayShape(g, this.color, true);
         }
 
         public override void DisplaySmall(Graphics g)
         {
-            for (int i = 0; i < Shape_B.Y; i++)
-                if (this.BoolTable_Show.getValueAt(0, i))
-                    display_Block_Small(g, X, Y + i, this.color);
+            DisplayShape(g, this.color, false);
         }
 
     }

@@ -17,8 +17,8 @@ namespace 俄罗斯方块
         {
             this.color = getColor();
             this.Canturn = true;
-            this.Shape_A = new BoolArray(3, 2, new ObjectPoint(RightDiection));   //  **
-            this.Shape_B = new BoolArray(2, 3, new ObjectPoint(0));               //   **
+            this.Shape_A = new BoolArray(2, 3, new ObjectPoint(RightDiection));   //  **
+            this.Shape_B = new BoolArray(3, 2, new ObjectPoint(0));               //   **
             this.Shape_C = new BoolArray(3, 3);                                   //  ***
             this.Shape_D = new BoolArray(3, 3);                                   //   *  
             this.Shape_A.Fill(
@@ -41,6 +41,10 @@ namespace 俄罗斯方块
                 false, true, false
             );
 
+            ShapeA = this.Shape_A;
+            ShapeB = this.Shape_B;
+            ShapeC = this.Shape_C;
+            ShapeD = this.Shape_D;
             this.BoolTable_Show = this.Shape_A;
             this.ThisTime = this.requestTime;
         }
@@ -48,34 +52,12 @@ namespace 俄罗斯方块
 
         public override void DisplayBig(Graphics g)
         {
-            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
-            {
-                for (int i = 0; i < Shape_A.X; i++)
-                    for (int j = 0; j < Shape_A.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
-            }
-            else
-                for (int i = 0; i < Shape_C.X; i++)
-                    for (int j = 0; j < Shape_C.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Big(g, this.X + i, this.Y + j, this.color);
+            DisplayShape(g, this.color, true);
         }
 
         public override void DisplaySmall(Graphics g)
         {
-            if (this.cur_Direction.Equals(LeftDiection) || this.cur_Direction.Equals(RightDiection))
-            {
-                for (int i = 0; i < Shape_B.X; i++)
-                    for (int j = 0; j < Shape_B.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
-            }
-            else
-                for (int i = 0; i < Shape_D.X; i++)
-                    for (int j = 0; j < Shape_D.Y; j++)
-                        if (this.BoolTable_Show.getValueAt(i, j))
-                            display_Block_Small(g, this.X + i, this.Y + j, this.color);
+            DisplayShape(g, this.color, false);
         }
 
     }

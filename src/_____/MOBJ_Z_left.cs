@@ -21,14 +21,21 @@ namespace 俄罗斯方块
 
         public MOBJ_Z_left()
         {
+            this.color = getColor();
+            Shape_A = new BoolArray(new bool[,] { { false, false, false }, { false, true, true }, { true, true, false } });
+            Shape_B = new BoolArray(new bool[,] { { false, true, false }, { false, true, true }, { false, false, true } });
+            ShapeA = ShapeC = Shape_A;
+            ShapeB = ShapeD = Shape_B;
         }
 
         public override void DisplayBig(Graphics g)
         {
+            DisplayShape(g, this.color, true);
         }
 
         public override void DisplaySmall(Graphics g)
         {
+            DisplayShape(g, this.color, false);
         }
     }
 }

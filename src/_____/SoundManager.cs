@@ -6,15 +6,19 @@ namespace 俄罗斯方块
     {
         public static void PlaySound_Win()
         {
+            SND(Properties.Resources.WinSound);
         }
         public static void PlaySound_GameOver()
         {
+            SND(Properties.Resources.gameover);
         }
         public static void PlaySound_LevelUp()
         {
+            SND(Properties.Resources.levelup);
         }
         public static void PlaySound_FullLine()
         {
+            SND(Properties.Resources.fullline);
         }
 
         /// <summary>
@@ -22,6 +26,7 @@ namespace 俄罗斯方块
         /// </summary>
         private static void SND(UnmanagedMemoryStream stream)
         {
+            new SoundPlayer(stream).Play();
         }
     }
 }

@@ -29,6 +29,7 @@ namespace 俄罗斯方块
             this.SetStyle(ControlStyles.ResizeRedraw, true); //调整大小重绘
 
             InitializeComponent();
+            this.picPause.Image = Properties.Resources.pause;
 
             floor = new Floor();  //创建地板
           
@@ -84,6 +85,48 @@ namespace 俄罗斯方块
         {
             // Resets the accumulator that timer_Tick compares with timespanToDoGameStep.
             currentTimespanTo = 0;
+
+            if (!IsMOBJtoStop())
+                floor.MOBJ.DownOneLine();
+            else
+            {
+                //落地
+                BoolArray s = floor.MOBJ.nowShape;
+                for (int i = 0; i < s.X; i++)
+                    for (int j = 0; j < s.Y; j++)
+                        if (s[i, j])
+                            floor.floor_Groud[floor.MOBJ.X + i, floor.MOBJ.Y + j] = true;
+
+                if (IsFullLine())
+                    ClearFloorGround();
+                lblScore.Text = floor.Score.ToString();
+                ChangeLevel_ByScore(floor.Score);
+
+                floor.NextMOBJ();
+                picSmall.Invalidate();
+                if (!IsAdmitToPlace(floor.MOBJ.nowShape, floor.MOBJ.X, floor.MOBJ.Y)) //新方块没有位置: 游戏结束
+                {
+                    floor.IsGameOver = true;
+                    timer.Enabled = false;
+                    setStatusMenus();
+                    SoundManager.PlaySound_GameOver();
+                    PubClass.Msg_Show("游戏结束! 分数: " + floor.Score);
+                }
+            }
+            DrawGameData(DrawGameData_Action.DrawBlock);
+        }
+
+        /// <summary>
+        /// 形状s放在row行column列时, 是否在地板内且不与已落地的方块重叠
+        /// </summary>
+        private bool IsAdmitToPlace(BoolArray s, int row, int column)
+        {
+            for (int i = 0; i < s.X; i++)
+                for (int j = 0; j < s.Y; j++)
+                    if (s[i, j] && (row + i >= Floor.FloorLength || column + j < 0 || column + j >= Floor.FloorHeigth
+                                    || floor.floor_Groud[row + i, column + j]))
+                        return false;
+            return true;
         }
             #region 游戏逻辑
         /// <summary>
@@ -94,7 +137,7 @@ namespace 俄罗斯方块
         {
             // Draws the floor as a side effect on a new Graphics that is never disposed.
             floor.DisplayBig(glcMainArea.CreateGraphics());
-            return true;
+            return !IsAdmitToPlace(floor.MOBJ.nowShape, floor.MOBJ.X + 1, floor.MOBJ.Y);
         }
 
         /// <summary>
@@ -102,6 +145,17 @@ namespace 俄罗斯方块
         /// </summary>
         public bool IsFullLine()
         {
+            for (int i = 0; i < Floor.FloorLength; i++)
+                if (IsFullRow(i))
+                    return true;
+            return false;
+        }
+
+        private bool IsFullRow(int row)
+        {
+            for (int j = 0; j < Floor.FloorHeigth; j++)
+                if (!floor.floor_Groud[row, j])
+                    return false;
             return true;
         }
 
@@ -110,6 +164,19 @@ namespace 俄罗斯方块
         /// </summary>
         public void ClearFloorGround()
         {
+            for (int i = Floor.FloorLength - 1; i >= 0; )
+            {
+                if (!IsFullRow(i))
+                {
+                    i--;
+                    continue;
+                }
+                for (int row = i; row >= 0; row--) //上面的行往下移
+                    for (int j = 0; j < Floor.FloorHeigth; j++)
+                        floor.floor_Groud[row, j] = row > 0 && floor.floor_Groud[row - 1, j];
+                floor.Score += 10;
+            }
+            SoundManager.PlaySound_FullLine();
         }
 
         #endregion
@@ -141,7 +208,7 @@ namespace 俄罗斯方块
         /// <returns></returns>
         private bool IsAdmitToTurnDirect()
         {
-            return true;
+            return IsAdmitToPlace(floor.MOBJ.NextShape, floor.MOBJ.X, floor.MOBJ.Y);
         }
 
         /// <summary>
@@ -151,7 +218,7 @@ namespace 俄罗斯方块
         /// <returns></returns>
         private bool IsAdmittoMoveLeft(BoolArray s)
         {
-            return true;
+            return IsAdmitToPlace(s, floor.MOBJ.X, floor.MOBJ.Y - 1);
         }
 
         /// <summary>
@@ -160,7 +227,7 @@ namespace 俄罗斯方块
         /// <returns></returns>
         private bool IsAdmittoMoveRight()
         {
-            return true;
+            return IsAdmitToPlace(floor.MOBJ.nowShape, floor.MOBJ.X, floor.MOBJ.Y + 1);
         }
 #endregion
 
@@ -172,8 +239,7 @@ namespace 俄罗斯方块
                 return;//限保证同时只被调用一次 //就获得了出让线程的效果
             try
             {
-                // getNewBigGra clears with this Graphics and returns a separate one for
-                // glcMainArea; only the returned one is disposed here.
+                // getNewBigGra clears glcMainArea and returns its Graphics, disposed here.
                 Graphics bigg = getNewBigGra(this.CreateGraphics());
                 if (action.HasFlag(DrawGameData_Action.DrawFloor))
                 {
@@ -182,7 +248,7 @@ namespace 俄罗斯方块
 
                 if (action.HasFlag(DrawGameData_Action.DrawBlock))
                 {
-                    
+                    floor.PrintOnlyMOBJ(bigg);
                 }
 
                 if (action.HasFlag(DrawGameData_Action.DrawFullLine))
@@ -236,7 +302,15 @@ namespace 俄罗斯方块
         /// <param name="newScore"></param>
         private void ChangeLevel_ByScore(int newScore)
         {
-           
+            int newLevel = Math.Min(1 + newScore / 100, 5); //每100分升一级
+            if (newLevel <= level)
+                return;
+            if (PubClass.GlobalString.ID_CharLevel(PubClass.GlobalString.CurrentCharName) < newLevel)
+                PubClass.GlobalString.CurrentCharName = PubClass.GlobalString.CharLevelName(newLevel);
+            SetLevel(newLevel);
+            SoundManager.PlaySound_LevelUp();
+            if (newLevel == 5)
+                SoundManager.PlaySound_Win();
         }
 
         private Prinenix.ForOpenTK.EventBasedInput.KeyboardEventProvider keyboardEventProvider;
@@ -277,13 +351,12 @@ namespace 俄罗斯方块
             try
             {
                     //---
-                    if (targetCmd == Key.P)
+                    if (targetCmd == Key.P && !floor.IsGameOver)
                     {
                         暂停ToolStripMenuItem_Click(暂停ToolStripMenuItem, null);
                         return;
                     }
 
-                    // The pause menu item is never given a Checked state in the shown code.
                     if (暂停ToolStripMenuItem.Checked)  //暂停后,其他按键无效
                     {
                         return;
@@ -293,24 +366,28 @@ namespace 俄罗斯方块
                     //---
                     if (targetCmd == Key.Right)
                     {
-                        
+                        if (IsAdmittoMoveRight())
+                            floor.MOBJ.MoveRight();
                     }
                     else if (targetCmd == Key.Left)
                     {
-                        
+                        if (IsAdmittoMoveLeft(floor.MOBJ.nowShape))
+                            floor.MOBJ.MoveLeft();
                     }
 
                     //---
                     if (targetCmd == Key.Up)
                     {
-                        
+                        if (IsAdmitToTurnDirect())
+                            floor.MOBJ.turnDirect();
                     }
 
                     //---
                     if (targetCmd == Key.Down)
                     {
-                        
+                        DoGameStep();
                     }
+                    DrawGameData(DrawGameData_Action.DrawBlock);
             }
             finally
             {
@@ -334,6 +411,7 @@ namespace 俄罗斯方块
         public void setStatusMenus()
         {
             // Exactly one of Start and Pause is enabled, chosen by whether the timer runs.
+            this.暂停ToolStripMenuItem.Checked = !this.timer.Enabled; //不在运行时按键无效
             if (this.timer.Enabled)
             {
                 this.开始ToolStripMenuItem.Enabled = false;
@@ -352,12 +430,11 @@ namespace 俄罗斯方块
         /// <returns></returns>
         public Graphics getNewBigGra(Graphics g)
         {
-            // Fills the area with the control's back colour using the caller's Graphics; the
-            // smoothing setting also goes to that Graphics, not to the returned one.
-            using (SolidBrush brush = new SolidBrush(this.glcMainArea.BackColor))
-                g.FillRectangle(brush, this.glcMainArea.Bounds);
+            // Fills the control with its back colour through the returned Graphics.
             Graphics gResult = this.glcMainArea.CreateGraphics();
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
+            using (SolidBrush brush = new SolidBrush(this.glcMainArea.BackColor))
+                gResult.FillRectangle(brush, this.glcMainArea.ClientRectangle);
+            gResult.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             return gResult;
         }
 
@@ -367,10 +444,10 @@ namespace 俄罗斯方块
         /// <returns></returns>
         public Graphics getNewSmallGra(Graphics g)
         {
-            using (SolidBrush brush = new SolidBrush(this.picSmall.BackColor))
-                g.FillRectangle(brush, this.picSmall.Bounds);
             Graphics gResult = this.picSmall.CreateGraphics();
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
+            using (SolidBrush brush = new SolidBrush(this.picSmall.BackColor))
+                gResult.FillRectangle(brush, this.picSmall.ClientRectangle);
+            gResult.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             return gResult;
         }
 
@@ -391,6 +468,7 @@ namespace 俄罗斯方块
         /// <param name="e"></param>
         private void picSamll_Paint(object sender, PaintEventArgs e)
         {
+            floor.MOBJNext.DisplaySmall(e.Graphics);
         }
 
         /// <summary>
@@ -429,6 +507,12 @@ namespace 俄罗斯方块
         int jishu = 0;
         private void 开始ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+                    if (floor.IsGameOver) //新游戏
+                    {
+                        floor = new Floor();
+                        lblScore.Text = "0";
+                        picSmall.Invalidate();
+                    }
                     //继续游戏
                     this.timer.Enabled = true;
                     this.setStatusMenus();
@@ -473,6 +557,7 @@ namespace 俄罗斯方块
         {
             level = newLevel;
             this.lblLevelName.Text = PubClass.GlobalString.CharLevelName(level);
+            this.lblLevelName.Tag = level;
             {
                 // Image key comes from the label's Tag, not its Text.
                 this.picLevel.Image= Properties.Resources.ResourceManager.GetObject("level_name_" + this.lblLevelName.Tag) as Image;
@@ -510,7 +595,7 @@ namespace 俄罗斯方块
 
         private void frmMain_Deactivate(object sender, EventArgs e)
         {
-         
+            PauseIfGaming();
         }
 
        
@@ -569,6 +654,7 @@ namespace 俄罗斯方块
                 GL.End();
                
                 glcMainArea.SwapBuffers();               
+                DrawGameDataDetial(DrawGameData_Action.DrawBlock); //GL清除了画面, 重画地板和方块
             }
             catch (Exception)
             {
