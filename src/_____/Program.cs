@@ -20,7 +20,8 @@ namespace 俄罗斯方块
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new frmMain());
+            using (OpenTK.Toolkit.Init(new OpenTK.ToolkitOptions { Backend = OpenTK.PlatformBackend.PreferNative })) //退出时释放OpenTK, 它的输入线程才会结束
+                Application.Run(new frmMain());
         }
 
 

@@ -318,25 +318,49 @@ namespace 俄罗斯方块
        
 
 
-        private void keyboardEventProvider_KeyDownOnce(KeyboardEventProvider.EventArg arg)
+        private void keyboardEventProvider_KeyDownOnce(object sender, KeyboardEventProvider.EventArg arg)
         {
-          
+            if (arg.Contains(Key.P))
+                PostInput(Key.P);
+            if (arg.Contains(Key.Up))
+                PostInput(Key.Up);
         }
 
         private int locker_DealInputs = 0;
-        private void keyboardEventProvider_KeyDown(KeyboardEventProvider.EventArg arg)
+        private void keyboardEventProvider_KeyDown(object sender, KeyboardEventProvider.EventArg arg)
         {
-           
+            foreach (Key key in new[] { Key.Left, Key.Right, Key.Down })
+                if (arg.Contains(key))
+                    PostInput(key);
         }
 
-        private void joystickEventProvider_ButtonsDown(JoystickEventProvider.EventArg arg)
+        private void joystickEventProvider_ButtonsDown(object sender, JoystickEventProvider.EventArg arg)
         {
-            
+            if (arg.AxisLeft)
+                PostInput(Key.Left);
+            if (arg.AxisRight)
+                PostInput(Key.Right);
+            if (arg.AxisDown)
+                PostInput(Key.Down);
         }
 
-        private void joystickEventProvider_ButtonsDownOnce(JoystickEventProvider.EventArg arg)
+        private void joystickEventProvider_ButtonsDownOnce(object sender, JoystickEventProvider.EventArg arg)
         {
+            if (arg.ContainsButton(JoystickButton.Button0))
+                PostInput(Key.Up);
+            if (arg.ContainsButton(JoystickButton.Button1))
+                PostInput(Key.P);
+        }
 
+        /// <summary>
+        /// 输入线程送来的按键, 交给界面线程的DealInputs
+        /// </summary>
+        private void PostInput(Key targetCmd)
+        {
+            this.BeginInvoke(new Action(delegate()
+            {
+                DealInputs(targetCmd);
+            }));
         }
 
         /// <summary>
@@ -604,6 +628,16 @@ namespace 俄罗斯方块
         {
             keyboardEventProvider = new KeyboardEventProvider(0);
             joystickEventProvider = new JoystickEventProvider(0);
+            keyboardEventProvider.KeyDown += keyboardEventProvider_KeyDown;
+            keyboardEventProvider.KeyDownOnce += keyboardEventProvider_KeyDownOnce;
+            joystickEventProvider.ButtonsDown += joystickEventProvider_ButtonsDown;
+            joystickEventProvider.ButtonsDownOnce += joystickEventProvider_ButtonsDownOnce;
+            keyboardEventProvider.EnableToProvide();
+            Application.ApplicationExit += delegate  //关闭时停止输入线程
+            {
+                keyboardEventProvider.Dispose();
+                joystickEventProvider.Dispose();
+            };
             Isloaded = true;
         }
 
@@ -755,6 +789,7 @@ namespace 俄罗斯方块
         {
             // Tag holds the joystick index set when the menu was built.
             this.TargetJoystickID = (int)((ToolStripMenuItem)sender).Tag;
+            this.joystickEventProvider.ModifyTargetJoystickID(TargetJoystickID);
         }
 
         private void frmMain_KeyDown(object sender, KeyEventArgs e)

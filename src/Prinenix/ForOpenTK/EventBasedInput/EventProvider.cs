@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Prinenix.Timer;
 
 namespace Prinenix.ForOpenTK.EventBasedInput
 {
@@ -40,9 +42,26 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         protected long CheckInterval;
 
         /// <summary>
+        /// 供应线程: 每隔CheckInterval调用一次CheckStatus
+        /// </summary>
+        private class SupplyThread : BasicTimer<Action>
+        {
+            internal SupplyThread(long interval, Action action) : base(interval, action) { }
+
+            protected override void MainDeal()
+            {
+                ActionContext();
+            }
+        }
+        private SupplyThread Supplier;
+
+        /// <summary>
         /// 获取一个值, 该值指示供应线程是否在运行
         /// </summary>
-        public bool IsProviding { get; private set; }
+        public bool IsProviding
+        {
+            get { return Supplier != null; }
+        }
 
 
 
@@ -70,6 +89,10 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// <param name="disposing">指示托管资源是否应被释放</param>
         private void Dispose(bool disposing)
         {
+            if (IsDisposed)
+                return;
+            DisableToProvide();
+            IsDisposed = true;
         }
 
         /// <summary>
@@ -78,6 +101,8 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public void Dispose()
         {
+            Dispose(true);
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -87,7 +112,10 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public void EnableToProvide()
         {
-            IsProviding = true;
+            if (Supplier != null)
+                return;
+            Supplier = new SupplyThread(CheckInterval > 0 ? CheckInterval : DEFAULT_CHECK_INTERVAL, CheckStatus);
+            Supplier.Start();
         }
 
         /// <summary>
@@ -97,7 +125,11 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public void DisableToProvide()
         {
-            IsProviding = false;
+            if (Supplier == null)
+                return;
+            Supplier.Stop();
+            Supplier.Dispose();
+            Supplier = null;
         }
 
 
@@ -108,13 +140,42 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         internal void DetectStatus(StatusData current, long RepeatDelay, bool isPressed, bool isReleased, out bool isPress, out bool isDown, out bool isDownOnce, out bool isUp)
         {
-            // Every out parameter must be assigned before return. isPress and isUp pass the inputs
-            // through unchanged.
             isPress = isPressed;
-            isUp = isReleased;
-            // isDown and isDownOnce stay false here for every input.
-            isDown = false;
-            isDownOnce = false;
+            isDown = isDownOnce = isUp = false;
+            if (isPressed)
+            {
+                if (!current.IsPressedOrReleased) //刚按下
+                {
+                    current.IsPressedOrReleased = true;
+                    current.TimePoint_FirstlyDown = AbsoluteTimePoint.Now;
+                    isDown = isDownOnce = true;
+                }
+                else //按住不放: 过了RepeatDelay之后每次都算按下
+                    isDown = (AbsoluteTimePoint.Now - current.TimePoint_FirstlyDown).TotalMilliseconds >= RepeatDelay;
+            }
+            else if (isReleased && current.IsPressedOrReleased) //松开
+            {
+                current.IsPressedOrReleased = false;
+                current.TimePoint_FirstlyDown = AbsoluteTimePoint.Empty;
+                isUp = true;
+            }
+        }
+
+        /// <summary>
+        /// 检测一个输入的状态(记录在records里), 并按结果把它加入 按住/按下/按下一次/松开 的列表
+        /// </summary>
+        internal void DetectStatus<T>(Dictionary<T, StatusData> records, T input, long RepeatDelay, bool isPressed,
+            List<T> press, List<T> down, List<T> downOnce, List<T> up)
+        {
+            StatusData current;
+            if (!records.TryGetValue(input, out current))
+                records[input] = current = new StatusData();
+            bool isPress, isDown, isDownOnce, isUp;
+            DetectStatus(current, RepeatDelay, isPressed, !isPressed, out isPress, out isDown, out isDownOnce, out isUp);
+            if (isPress) press.Add(input);
+            if (isDown) down.Add(input);
+            if (isDownOnce) downOnce.Add(input);
+            if (isUp) up.Add(input);
         }
     }
 }

@@ -28,19 +28,19 @@ namespace Prinenix.ForOpenTK.EventBasedInput
 
             internal EventArg(ICollection<JoystickButton> m_list, AxisArg m_Axis)
             {
-
+                list = m_list;
+                Axis = m_Axis;
             }
 
             public bool ContainsButton(JoystickButton key)
             {
-                return false;
+                return list.Contains(key);
             }
             public bool HasDatas
             {
                 get
                 {
-                    return true;
-                    
+                    return list.Count > 0 || AxisLeft || AxisRight || AxisUp || AxisDown;
                 }
             }
         }
@@ -74,12 +74,23 @@ namespace Prinenix.ForOpenTK.EventBasedInput
 
         public JoystickEventProvider(long checkInterval) : base(checkInterval)
         {
+            ButtonStatus = new Dictionary<JoystickButton, StatusData>();
+            AxisStatus_Left = new StatusData();
+            AxisStatus_Right = new StatusData();
+            AxisStatus_Up = new StatusData();
+            AxisStatus_Down = new StatusData();
+            RepeatDelay = DEFAULT_REPEAT_DELAY;
         }
 
         public void ModifyTargetJoystickID(int targetJoystickID)
         {
-
+            TargetJoystickID = targetJoystickID;
         }
+
+        /// <summary>
+        /// 摇杆偏离中心超过此值时, 算作按下了该方向
+        /// </summary>
+        private const float AXIS_THRESHOLD = 0.5f;
 
         /// <summary>
         /// 读取手柄状态的时间间隔(ms), 0为默认值
@@ -123,7 +134,36 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         protected override void CheckStatus()
         {
+            JoystickState state = Joystick.GetState(TargetJoystickID);
+            AxisArg axis = new AxisArg { AxisHor = state.GetAxis(JoystickAxis.Axis0), AxisVer = state.GetAxis(JoystickAxis.Axis1) };
+            List<JoystickButton> press = new List<JoystickButton>(), down = new List<JoystickButton>(),
+                downOnce = new List<JoystickButton>(), up = new List<JoystickButton>();
+            for (JoystickButton button = JoystickButton.Button0; button < JoystickButton.Last; button++)
+                DetectStatus(ButtonStatus, button, RepeatDelay, state.IsButtonDown(button), press, down, downOnce, up);
+            EventArg argPress = new EventArg(press, axis), argDown = new EventArg(down, axis),
+                argDownOnce = new EventArg(downOnce, axis), argUp = new EventArg(up, axis);
 
+            //摇杆的四个方向, 向上为负
+            bool left = axis.AxisHor < -AXIS_THRESHOLD, right = axis.AxisHor > AXIS_THRESHOLD,
+                upward = axis.AxisVer < -AXIS_THRESHOLD, downward = axis.AxisVer > AXIS_THRESHOLD;
+            DetectStatus(AxisStatus_Left, RepeatDelay, left, !left, out argPress.AxisLeft, out argDown.AxisLeft, out argDownOnce.AxisLeft, out argUp.AxisLeft);
+            DetectStatus(AxisStatus_Right, RepeatDelay, right, !right, out argPress.AxisRight, out argDown.AxisRight, out argDownOnce.AxisRight, out argUp.AxisRight);
+            DetectStatus(AxisStatus_Up, RepeatDelay, upward, !upward, out argPress.AxisUp, out argDown.AxisUp, out argDownOnce.AxisUp, out argUp.AxisUp);
+            DetectStatus(AxisStatus_Down, RepeatDelay, downward, !downward, out argPress.AxisDown, out argDown.AxisDown, out argDownOnce.AxisDown, out argUp.AxisDown);
+
+            Raise(ButtonsPress, argPress);
+            Raise(ButtonsDown, argDown);
+            Raise(ButtonsDownOnce, argDownOnce);
+            Raise(ButtonsUp, argUp);
+        }
+
+        /// <summary>
+        /// 有数据时才触发事件
+        /// </summary>
+        private void Raise(Handler handler, EventArg arg)
+        {
+            if (handler != null && arg.HasDatas)
+                handler(this, arg);
         }
     }
 }

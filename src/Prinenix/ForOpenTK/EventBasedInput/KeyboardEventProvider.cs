@@ -19,6 +19,8 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         public KeyboardEventProvider(long checkInterval) : base(checkInterval)
         {
+            Status = new Dictionary<Key, StatusData>();
+            RepeatDelay = DEFAULT_REPEAT_DELAY;
         }
 
         public class EventArg
@@ -30,6 +32,7 @@ namespace Prinenix.ForOpenTK.EventBasedInput
 
             internal EventArg(ICollection<Key> m_list)
             {
+                list = m_list;
             }
 
             /// <summary>
@@ -37,7 +40,7 @@ namespace Prinenix.ForOpenTK.EventBasedInput
             /// </summary>
             public bool Contains(Key key)
             {
-                return false;
+                return list.Contains(key);
             }
         }
 
@@ -71,6 +74,24 @@ namespace Prinenix.ForOpenTK.EventBasedInput
         /// </summary>
         protected override void CheckStatus()
         {
+            KeyboardState state = Keyboard.GetState();
+            List<Key> press = new List<Key>(), down = new List<Key>(), downOnce = new List<Key>(), up = new List<Key>();
+            for (Key key = 0; key < Key.LastKey; key++)
+                DetectStatus(Status, key, RepeatDelay, state.IsKeyDown(key), press, down, downOnce, up);
+
+            Raise(KeyPress, press);
+            Raise(KeyDown, down);
+            Raise(KeyDownOnce, downOnce);
+            Raise(KeyUp, up);
+        }
+
+        /// <summary>
+        /// 有按键时才触发事件
+        /// </summary>
+        private void Raise(Handler handler, List<Key> keys)
+        {
+            if (handler != null && keys.Count > 0)
+                handler(this, new EventArg(keys));
         }
     }
 }
