@@ -171,6 +171,7 @@ namespace 俄罗斯方块
             this.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.Controls.Add(this.tabcData);
             this.Controls.Add(this.btnClose);
+            this.KeyPreview = true;
             this.Name = "frmHelp";
             this.ShowInTaskbar = false;
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.frmHelp_KeyUp);

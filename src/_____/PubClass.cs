@@ -34,7 +34,14 @@ namespace 俄罗斯方块
             public static void Dialog()
             {
                 using (FrmAbout frm = new FrmAbout())
+                {
+                    frm.VisibleChanged += delegate //Esc隐藏窗体时结束对话框(Mono里Hide不会结束ShowDialog)
+                    {
+                        if (!frm.Visible)
+                            frm.DialogResult = DialogResult.Cancel;
+                    };
                     frm.ShowDialog();
+                }
             }
         }
 

@@ -190,8 +190,8 @@ namespace 俄罗斯方块
         /// <returns></returns>
         private bool CheckNet()
         {
-            
-            return true;
+            int connectionDescription;
+            return InternetGetConnectedState(out connectionDescription, 0);
         }
 
         /// <summary>
@@ -199,7 +199,16 @@ namespace 俄罗斯方块
         /// </summary>
         private void CheckNew()
         {
-            
+            string version = ((System.Reflection.AssemblyFileVersionAttribute)Attribute.GetCustomAttribute(typeof(Program).Assembly, typeof(System.Reflection.AssemblyFileVersionAttribute))).Version;
+            string url = MyDeclare.WebsiteForUpdate + "?Version=" + version + "&Language=" + PubClass.Soft_flag;
+            try
+            {
+                System.Diagnostics.Process.Start(url);
+            }
+            catch
+            {
+                PubClass.Msg_Show("无法打开: " + url);
+            }
         }
 
         /// <summary>
@@ -561,12 +570,14 @@ namespace 俄罗斯方块
         {
             if (CheckNet())
             {
-               
+                CheckNew();
             }
         }
 
         private void 操作说明ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            using (frmHelp help = new frmHelp())
+                help.ShowDialog(this);
         }
 
         private void 级ToolStripMenuItem_Click(object sender, EventArgs e)
