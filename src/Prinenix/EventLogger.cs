@@ -29,9 +29,11 @@ namespace Prinenix
             {
                 if (!EventLog.SourceExists(LogSource))
                     EventLog.CreateEventSource(LogSource, LogType);
-                EventLog myLog = new EventLog();
-                myLog.Source = LogSource;
-                myLog.WriteEntry(message, EntryType, eventID, category);
+                using (EventLog myLog = new EventLog())
+                {
+                    myLog.Source = LogSource;
+                    myLog.WriteEntry(message, EntryType, eventID, category);
+                }
             }
         }
         

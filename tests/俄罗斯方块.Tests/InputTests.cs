@@ -60,5 +60,41 @@ namespace 俄罗斯方块.Tests
             Assert.Equal(1, once);
             Assert.Equal(1, released);
         }
+
+        class CountingTimer : Prinenix.Timer.BasicTimer<System.Action>
+        {
+            public int Deals;
+            public CountingTimer() : base(10, null) { }
+            protected override void MainDeal() { Deals++; }
+        }
+
+        [Fact]
+        public void PollingTimerStopsWhilePausedAndGoesOnAfterContinue()
+        {
+            using (CountingTimer timer = new CountingTimer())
+            {
+                timer.Start();
+                Reflect.Call(timer, "Pause");
+                Thread.Sleep(100);
+                int paused = timer.Deals;
+                Thread.Sleep(100);
+                Assert.Equal(paused, timer.Deals);
+                Reflect.Call(timer, "Continue");
+                Thread.Sleep(200);
+                Assert.True(timer.Deals > paused + 3, "deals after continue: " + (timer.Deals - paused));
+            }
+        }
+
+        [Fact]
+        public void DisposingAStartedPollingTimerEndsItsThread()
+        {
+            CountingTimer timer = new CountingTimer();
+            timer.Start();
+            Thread.Sleep(50);
+            timer.Dispose();
+            int disposed = timer.Deals;
+            Thread.Sleep(100);
+            Assert.Equal(disposed, timer.Deals);
+        }
     }
 }

@@ -94,6 +94,9 @@ namespace Prinenix.Timer
         {
             if (IsDisposed)
                 return;
+            Stop();
+            if (WorkingThread != null)
+                WorkingThread.Join();
             PauseEvnet.Close();
             IsDisposed = true;
         }
@@ -125,6 +128,7 @@ namespace Prinenix.Timer
         /// </summary>
         protected void Pause()
         {
+            this.PauseEvnet.Reset();
             flag_IsPause = true;
         }
 		
@@ -144,11 +148,10 @@ namespace Prinenix.Timer
                 if (flag_IsPause)
                 {
                     Sw.Stop();
-                    PauseEvnet.Reset();
                     PriviewDeal();
                     PauseEvnet.WaitOne();
                 }
-                else Sw.Start();
+                Sw.Start();
                 MainDeal();
                 if (DeltaTime <= 0)
                     while ((DeltaTime = IntervalTime - (long)Sw.Elapsed.TotalMilliseconds) > 0) Thread.Sleep(SleepTime);
