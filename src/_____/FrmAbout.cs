@@ -160,7 +160,6 @@ namespace 俄罗斯方块
 		
 		public void SetWindowRegion()
 		{
-			FormPath = new GraphicsPath();
 			mPen = new Pen(SystemColors.Menu, 2);
 			FormPath = GetRoundedRectPath(new Rectangle(0, 0, display_width, display_height), 15);
 			this.Region = new Region(FormPath);

@@ -19,7 +19,6 @@ namespace 俄罗斯方块
 
         public void SetWindowRegion()
         {
-            FormPath = new GraphicsPath();
             mPen = new Pen(SystemColors.Menu, 2);
 			
             //以下为窗体动态添加圆角效果  

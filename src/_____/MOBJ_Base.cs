@@ -251,6 +251,7 @@ namespace 俄罗斯方块
         public MOBJ_L_right() : base()
         {
             shapekind = 1;
+            Tint = color;
             ShapeA = Shape_A;
             ShapeB = Shape_B;
             ShapeC = Shape_C;
@@ -293,6 +294,7 @@ namespace 俄罗斯方块
             : base()
         {
             shapekind = 2;
+            Tint = color;
             ShapeA = Shape_A;
             ShapeB = Shape_B;
             // Reuses the same BoolArray instances, so a change to Shape_A also shows up in status

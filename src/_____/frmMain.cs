@@ -135,8 +135,9 @@ namespace 俄罗斯方块
         /// <returns></returns>
         public bool IsMOBJtoStop()
         {
-            // Draws the floor as a side effect on a new Graphics that is never disposed.
-            floor.DisplayBig(glcMainArea.CreateGraphics());
+            // Draws the floor as a side effect on a new Graphics.
+            using (Graphics g = glcMainArea.CreateGraphics())
+                floor.DisplayBig(g);
             return !IsAdmitToPlace(floor.MOBJ.nowShape, floor.MOBJ.X + 1, floor.MOBJ.Y);
         }
 
@@ -249,23 +250,24 @@ namespace 俄罗斯方块
             try
             {
                 // getNewBigGra clears glcMainArea and returns its Graphics, disposed here.
-                Graphics bigg = getNewBigGra(this.CreateGraphics());
-                if (action.HasFlag(DrawGameData_Action.DrawFloor))
+                using (Graphics g = this.CreateGraphics())
+                using (Graphics bigg = getNewBigGra(g))
                 {
-                    floor.DisplayBig(bigg);
-                }
+                    if (action.HasFlag(DrawGameData_Action.DrawFloor))
+                    {
+                        floor.DisplayBig(bigg);
+                    }
 
-                if (action.HasFlag(DrawGameData_Action.DrawBlock))
-                {
-                    floor.PrintOnlyMOBJ(bigg);
-                }
+                    if (action.HasFlag(DrawGameData_Action.DrawBlock))
+                    {
+                        floor.PrintOnlyMOBJ(bigg);
+                    }
 
-                if (action.HasFlag(DrawGameData_Action.DrawFullLine))
-                {
-                    ClearFloorGround(); //地板清除 (x可避免线程竞争)
+                    if (action.HasFlag(DrawGameData_Action.DrawFullLine))
+                    {
+                        ClearFloorGround(); //地板清除 (x可避免线程竞争)
+                    }
                 }
-
-                bigg.Dispose();
             }
             finally
             {
@@ -728,17 +730,18 @@ namespace 俄罗斯方块
             Bitmap pic = (Bitmap)Bitmap.FromFile(System.Environment.CurrentDirectory + "\\Resources\\" + @"Graphics\Textures\blocks.png");
             // Paths are relative to the current directory, not the executable folder.
             CreateImageTexture(TextureKey.Block, pic, ref BLOCKTEXNUM, TextureMinFilter.Linear, TextureMagFilter.Linear);
+            pic.Dispose();
 
             pic = (Bitmap)Bitmap.FromFile(System.Environment.CurrentDirectory + "\\Resources\\" + @"Graphics\Textures\background.png");
             // Uses TextureKey.Block, so the background texture is also bound on unit 0.
             CreateImageTexture(TextureKey.Block, pic, ref BACKGROUNDTEXNUM, TextureMinFilter.Linear, TextureMagFilter.Linear);
+            pic.Dispose();
         }
 
         private void CreateImageTexture(TextureKey keyname, Bitmap bmpdata, ref int textureID, TextureMinFilter MinFilter = TextureMinFilter.Linear, TextureMagFilter MagFilter = TextureMagFilter.Linear)
         {
             // GL allocates a new texture name each call, returned through textureID.
             GL.GenTextures(1, out textureID);
-            GL.BindTexture(TextureTarget.Texture2D, textureID);
 
             if (keyname == TextureKey.Block)
             {
@@ -748,6 +751,7 @@ namespace 俄罗斯方块
             {
                 GL.ActiveTexture(TextureUnit.Texture1);
             }
+            GL.BindTexture(TextureTarget.Texture2D, textureID);
 
           
 
@@ -759,10 +763,9 @@ namespace 俄罗斯方块
 
 
 
-            // Bitmap data is locked as 32bpp, and the row layout must match what Rgba with
-            // UnsignedByte expects.
+            // Bitmap data is locked as 32bpp, whose bytes run B, G, R, A: uploaded as Bgra.
             GL.TexImage2D(TextureTarget.Texture2D, 0, PixelInternalFormat.Rgba, data.Width, data.Height, 0,
-                          OpenTK.Graphics.OpenGL.PixelFormat.Rgba, PixelType.UnsignedByte, data.Scan0);
+                          OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, data.Scan0);
 
 
             // Unlocked only after TexImage2D has copied the pixels.

@@ -4,6 +4,8 @@ using System.IO;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using OpenTK.Input;
+using OpenTK.Graphics.OpenGL;
+using PixelFormat = OpenTK.Graphics.OpenGL.PixelFormat;
 using Xunit;
 
 namespace 俄罗斯方块.Tests
@@ -165,12 +167,30 @@ namespace 俄罗斯方块.Tests
                             for (int j = 0; j < shape.Y; j++)
                             {
                                 if (shape[i, j]) cells++;
+                                if (shape[i, j]) Assert.Equal(piece.Color.ToArgb(), bmp.GetPixel(j * 20 + 10, i * 20 + 10).ToArgb());
                                 Assert.Equal(shape[i, j], bmp.GetPixel(j * 20 + 10, i * 20 + 10).A != 0);
                             }
                         Assert.InRange(cells, 4, 5);
                         Assert.True(IsConnected(shape), piece.GetType().Name + " status " + piece.Status);
                     }
                 }
+        }
+
+        [Fact]
+        public void TexturesKeepTheBitmapsColours()
+        {
+            OpenTK.GLControl glc = Reflect.Get<OpenTK.GLControl>(main, "glcMainArea");
+            Assert.NotEqual(IntPtr.Zero, glc.Handle);
+            glc.MakeCurrent();
+            using (Bitmap red = new Bitmap(1, 1))
+            {
+                red.SetPixel(0, 0, Color.Red);
+                Reflect.Call(main, "CreateImageTexture", Business.TextureKey.Block, red, 0,
+                    TextureMinFilter.Linear, TextureMagFilter.Linear);
+            }
+            byte[] rgba = new byte[4];
+            GL.GetTexImage(TextureTarget.Texture2D, 0, PixelFormat.Rgba, PixelType.UnsignedByte, rgba);
+            Assert.Equal(new byte[] { 255, 0, 0 }, new[] { rgba[0], rgba[1], rgba[2] });
         }
 
         static bool IsConnected(BoolArray shape)
