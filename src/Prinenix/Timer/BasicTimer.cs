@@ -32,11 +32,11 @@ namespace Prinenix.Timer
 		/// <summary>
 		/// 暂停
 		/// </summary>
-		private AutoResetEvent PauseEvnet = new AutoResetEvent(true);
+		private AutoResetEvent PauseEvent = new AutoResetEvent(true);
 		/// <summary>
 		/// 标志是否退出工作线程
 		/// </summary>
-		protected bool flag_IsExist = false;
+		protected bool flag_IsExit = false;
 		/// <summary>
 		/// 秒表
 		/// </summary>
@@ -97,7 +97,7 @@ namespace Prinenix.Timer
             Stop();
             if (WorkingThread != null)
                 WorkingThread.Join();
-            PauseEvnet.Close();
+            PauseEvent.Close();
             IsDisposed = true;
         }
 		
@@ -120,7 +120,7 @@ namespace Prinenix.Timer
                 if (WorkingThread.IsAlive)
                     if (flag_IsPause)
                         Continue();
-            flag_IsExist = true;
+            flag_IsExit = true;
         }
 		
         /// <summary>
@@ -128,7 +128,7 @@ namespace Prinenix.Timer
         /// </summary>
         protected void Pause()
         {
-            this.PauseEvnet.Reset();
+            this.PauseEvent.Reset();
             flag_IsPause = true;
         }
 		
@@ -138,18 +138,18 @@ namespace Prinenix.Timer
         protected void Continue()
         {
             flag_IsPause = false;
-            this.PauseEvnet.Set();
+            this.PauseEvent.Set();
         }
 
         private void WorkThread_Detail()
         {
-            while (!flag_IsExist)
+            while (!flag_IsExit)
             {
                 if (flag_IsPause)
                 {
                     Sw.Stop();
-                    PriviewDeal();
-                    PauseEvnet.WaitOne();
+                    PreviewDeal();
+                    PauseEvent.WaitOne();
                 }
                 Sw.Start();
                 MainDeal();
@@ -168,7 +168,7 @@ namespace Prinenix.Timer
         /// <summary>
         /// 暂停前处理的动作
         /// </summary>
-        protected virtual void PriviewDeal() { }
+        protected virtual void PreviewDeal() { }
     }
 
 }
