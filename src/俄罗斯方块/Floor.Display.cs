@@ -7,7 +7,7 @@ namespace 俄罗斯方块
         /// <summary>
         /// 地板的行数(450像素)和列数(250像素), 每格25像素的正方形
         /// </summary>
-        public const int FloorLength = 18, FloorHeigth = 10;
+        public const int FloorLength = 18, FloorWidth = 10;
 
         /// <summary>
         /// 大屏幕显示地板上的方块
@@ -23,7 +23,7 @@ namespace 俄罗斯方块
         public void NextMOBJ()
         {
             MOBJ = MOBJNext;
-            MOBJ.Origin = new Point(0, (FloorHeigth - MOBJ.nowShape.Y) / 2);
+            MOBJ.Origin = new Point(0, (FloorWidth - MOBJ.nowShape.Y) / 2);
             MOBJNext = Create_MOBJ();
         }
     }

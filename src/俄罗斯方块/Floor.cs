@@ -21,7 +21,7 @@ namespace 俄罗斯方块
         }
 
         public MOBJ_Base MOBJ, MOBJNext;
-        public BoolArray floor_Groud;
+        public BoolArray floor_Ground;
         public bool IsGameOver;
 
         List<type_MOBJ> history_MOBJ;
@@ -78,9 +78,9 @@ namespace 俄罗斯方块
         /// <param name="g"></param>
         public void PrintFloorBlocks(Graphics g)
         {
-            for (int i = 0; i < floor_Groud.X; i++)
-                for (int j = 0; j < floor_Groud.Y; j++)
-                    if (floor_Groud.getValueAt(i, j))
+            for (int i = 0; i < floor_Ground.X; i++)
+                for (int j = 0; j < floor_Ground.Y; j++)
+                    if (floor_Ground.getValueAt(i, j))
                         MOBJ.display_Block(g, i, j);
         }
 
@@ -95,12 +95,12 @@ namespace 俄罗斯方块
 
         public Floor()
         {
-            floor_Groud = new BoolArray(FloorLength, FloorHeigth, new ObjectPoint(0));
+            floor_Ground = new BoolArray(FloorLength, FloorWidth, new ObjectPoint(0));
             history_MOBJ = new List<type_MOBJ>();
             //  随机产生第一个Block
             MOBJ = Create_MOBJ();
             MOBJNext = Create_MOBJ();
-            MOBJ.Origin = new Point(0, (FloorHeigth - MOBJ.nowShape.Y) / 2);
+            MOBJ.Origin = new Point(0, (FloorWidth - MOBJ.nowShape.Y) / 2);
             //  初始的分数
             Score = 0;
             IsGameOver = false;

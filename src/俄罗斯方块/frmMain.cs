@@ -95,7 +95,7 @@ namespace 俄罗斯方块
                 for (int i = 0; i < s.X; i++)
                     for (int j = 0; j < s.Y; j++)
                         if (s[i, j])
-                            floor.floor_Groud[floor.MOBJ.X + i, floor.MOBJ.Y + j] = true;
+                            floor.floor_Ground[floor.MOBJ.X + i, floor.MOBJ.Y + j] = true;
 
                 if (IsFullLine())
                     ClearFloorGround();
@@ -123,8 +123,8 @@ namespace 俄罗斯方块
         {
             for (int i = 0; i < s.X; i++)
                 for (int j = 0; j < s.Y; j++)
-                    if (s[i, j] && (row + i >= Floor.FloorLength || column + j < 0 || column + j >= Floor.FloorHeigth
-                                    || floor.floor_Groud[row + i, column + j]))
+                    if (s[i, j] && (row + i >= Floor.FloorLength || column + j < 0 || column + j >= Floor.FloorWidth
+                                    || floor.floor_Ground[row + i, column + j]))
                         return false;
             return true;
         }
@@ -154,8 +154,8 @@ namespace 俄罗斯方块
 
         private bool IsFullRow(int row)
         {
-            for (int j = 0; j < Floor.FloorHeigth; j++)
-                if (!floor.floor_Groud[row, j])
+            for (int j = 0; j < Floor.FloorWidth; j++)
+                if (!floor.floor_Ground[row, j])
                     return false;
             return true;
         }
@@ -173,8 +173,8 @@ namespace 俄罗斯方块
                     continue;
                 }
                 for (int row = i; row >= 0; row--) //上面的行往下移
-                    for (int j = 0; j < Floor.FloorHeigth; j++)
-                        floor.floor_Groud[row, j] = row > 0 && floor.floor_Groud[row - 1, j];
+                    for (int j = 0; j < Floor.FloorWidth; j++)
+                        floor.floor_Ground[row, j] = row > 0 && floor.floor_Ground[row - 1, j];
                 floor.Score += 10;
             }
             SoundManager.PlaySound_FullLine();

@@ -59,8 +59,8 @@ namespace 俄罗斯方块.Tests
             Assert.NotSame(next, floor.MOBJNext);
             Assert.Equal(0, floor.MOBJ.X);
             int landed = 0;
-            for (int j = 0; j < Floor.FloorHeigth; j++)
-                if (floor.floor_Groud[Floor.FloorLength - 1, j]) landed++;
+            for (int j = 0; j < Floor.FloorWidth; j++)
+                if (floor.floor_Ground[Floor.FloorLength - 1, j]) landed++;
             Assert.True(landed > 0);
         }
 
@@ -68,18 +68,18 @@ namespace 俄罗斯方块.Tests
         public void FullRowsVanishRowsAboveMoveDownAndScore()
         {
             int bottom = Floor.FloorLength - 1;
-            for (int j = 0; j < Floor.FloorHeigth; j++)
-                floor.floor_Groud[bottom, j] = floor.floor_Groud[bottom - 2, j] = true;
-            floor.floor_Groud[bottom - 1, 0] = floor.floor_Groud[bottom - 3, 0] = true;
+            for (int j = 0; j < Floor.FloorWidth; j++)
+                floor.floor_Ground[bottom, j] = floor.floor_Ground[bottom - 2, j] = true;
+            floor.floor_Ground[bottom - 1, 0] = floor.floor_Ground[bottom - 3, 0] = true;
 
             StepUntilNextPiece();
 
             Assert.Equal(20, floor.Score);
             Assert.Equal("20", Reflect.Get<Label>(main, "lblScore").Text);
             Assert.False(main.IsFullLine());
-            for (int j = 0; j < Floor.FloorHeigth; j++)
-                Assert.Equal(j == 0, floor.floor_Groud[bottom, j]);
-            Assert.True(floor.floor_Groud[bottom - 1, 0]);
+            for (int j = 0; j < Floor.FloorWidth; j++)
+                Assert.Equal(j == 0, floor.floor_Ground[bottom, j]);
+            Assert.True(floor.floor_Ground[bottom - 1, 0]);
         }
 
         [Fact]
@@ -89,15 +89,15 @@ namespace 俄罗斯方块.Tests
             Press(Key.Left);
             Assert.Equal(0, floor.MOBJ.Y);
 
-            floor.floor_Groud[2, 1] = true;
+            floor.floor_Ground[2, 1] = true;
             Press(Key.Right);
             Assert.Equal(0, floor.MOBJ.Y);
 
-            floor.floor_Groud[0, 3] = true; // the turned line needs row 0, columns 0..4
+            floor.floor_Ground[0, 3] = true; // the turned line needs row 0, columns 0..4
             Press(Key.Up);
             Assert.Equal(0, floor.MOBJ.Status);
 
-            floor.floor_Groud[0, 3] = floor.floor_Groud[2, 1] = false;
+            floor.floor_Ground[0, 3] = floor.floor_Ground[2, 1] = false;
             Press(Key.Right);
             Press(Key.Up);
             Assert.Equal(1, floor.MOBJ.Y);
@@ -123,8 +123,8 @@ namespace 俄罗斯方块.Tests
         public void NoRoomForTheNewPieceEndsTheGameAndStartBeginsANewOne()
         {
             for (int i = 0; i < Floor.FloorLength; i++)
-                for (int j = 1; j < Floor.FloorHeigth; j++)
-                    floor.floor_Groud[i, j] = true;
+                for (int j = 1; j < Floor.FloorWidth; j++)
+                    floor.floor_Ground[i, j] = true;
 
             using (DialogCloser.Start())
                 Step();
