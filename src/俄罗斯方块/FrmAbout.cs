@@ -185,9 +185,9 @@ namespace 俄罗斯方块
 		{
 			get
 			{
-				CreateParams params_Renamed = base.CreateParams;
-				params_Renamed.ClassStyle |= CS_DROPSHADOW;
-				return params_Renamed;
+				CreateParams param = base.CreateParams;
+				param.ClassStyle |= CS_DROPSHADOW;
+				return param;
 			}
 		}
 		

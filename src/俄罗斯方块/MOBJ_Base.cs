@@ -147,7 +147,7 @@ namespace 俄罗斯方块
         }
 
         //以下为旧形状类使用的成员
-        protected const int RightDiection = 1;
+        protected const int RightDirection = 1;
         protected bool Canturn;
         protected int requestTime, ThisTime;
 

@@ -14,7 +14,7 @@ namespace 俄罗斯方块
             this.Canturn = true;
             this.requestTime = 25;
             this.Shape_A = new BoolArray(5, 1, new ObjectPoint(4));
-            this.Shape_B = new BoolArray(1, 5, new ObjectPoint(RightDiection));
+            this.Shape_B = new BoolArray(1, 5, new ObjectPoint(RightDirection));
             this.Shape_A.Fill(
                 true, // *****
                 true,

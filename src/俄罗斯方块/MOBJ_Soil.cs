@@ -17,7 +17,7 @@ namespace 俄罗斯方块
         {
             this.color = getColor();
             this.Canturn = true;
-            this.Shape_A = new BoolArray(2, 3, new ObjectPoint(RightDiection));   //  **
+            this.Shape_A = new BoolArray(2, 3, new ObjectPoint(RightDirection));   //  **
             this.Shape_B = new BoolArray(3, 2, new ObjectPoint(0));               //   **
             this.Shape_C = new BoolArray(3, 3);                                   //  ***
             this.Shape_D = new BoolArray(3, 3);                                   //   *  

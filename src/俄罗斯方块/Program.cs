@@ -14,7 +14,7 @@ namespace 俄罗斯方块
         {
             // Subscribed before the form is created, so failures during startup also reach the
             // handler.
-            Prinenix.UnknownExceptionHandler.ErrorHandlerEvent += Unknow_ErrorHandlerEvent;
+            Prinenix.UnknownExceptionHandler.ErrorHandlerEvent += Unknown_ErrorHandlerEvent;
             Prinenix.UnknownExceptionHandler.Init();
             old.Tools.IDisposableHelper.DefaultMessageBoxShowAction = PubClass.Msg_Show; //使用中文提示框,我自己有一个
 
@@ -25,7 +25,7 @@ namespace 俄罗斯方块
         }
 
 
-        private static void Unknow_ErrorHandlerEvent(UnknownExceptionHandler.ErrorData data)
+        private static void Unknown_ErrorHandlerEvent(UnknownExceptionHandler.ErrorData data)
         {
             MessageBox.Show(data.ToString(), "帮助我改善-本程序出错了");
         }

@@ -123,13 +123,13 @@ namespace 俄罗斯方块
             // 
             this.级魔法学徒ToolStripMenuItem.Name = "级魔法学徒ToolStripMenuItem";
             this.级魔法学徒ToolStripMenuItem.Text = "1级 魔法学徒";
-            this.级魔法学徒ToolStripMenuItem.Click += new System.EventHandler(this.级ToolStripMenuItem_Click);
+            this.级魔法学徒ToolStripMenuItem.Click += new System.EventHandler(this.级魔法学徒ToolStripMenuItem_Click);
             // 
             // 级魔导士ToolStripMenuItem
             // 
             this.级魔导士ToolStripMenuItem.Name = "级魔导士ToolStripMenuItem";
             this.级魔导士ToolStripMenuItem.Text = "2级 魔导士";
-            this.级魔导士ToolStripMenuItem.Click += new System.EventHandler(this.级ToolStripMenuItem1_Click);
+            this.级魔导士ToolStripMenuItem.Click += new System.EventHandler(this.级魔导士ToolStripMenuItem_Click);
             // 
             // 级魔导师ToolStripMenuItem
             // 
@@ -286,7 +286,7 @@ namespace 俄罗斯方块
             this.picSmall.Size = new System.Drawing.Size(120, 120);
             this.picSmall.TabIndex = 1;
             this.picSmall.TabStop = false;
-            this.picSmall.Paint += new System.Windows.Forms.PaintEventHandler(this.picSamll_Paint);
+            this.picSmall.Paint += new System.Windows.Forms.PaintEventHandler(this.picSmall_Paint);
             // 
             // label2
             // 

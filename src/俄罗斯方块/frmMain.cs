@@ -44,8 +44,8 @@ namespace 俄罗斯方块
                 #endregion
 
             System.Reflection.Assembly appassem = System.Reflection.Assembly.GetAssembly(typeof(Program));
-            System.Reflection.AssemblyFileVersionAttribute versio = (System.Reflection.AssemblyFileVersionAttribute)System.Reflection.AssemblyFileVersionAttribute.GetCustomAttribute(appassem, typeof(System.Reflection.AssemblyFileVersionAttribute));
-            this.Text = appassem.GetName().Name + " v" + versio.Version;  //显示版本
+            System.Reflection.AssemblyFileVersionAttribute version = (System.Reflection.AssemblyFileVersionAttribute)System.Reflection.AssemblyFileVersionAttribute.GetCustomAttribute(appassem, typeof(System.Reflection.AssemblyFileVersionAttribute));
+            this.Text = appassem.GetName().Name + " v" + version.Version;  //显示版本
         }
 #endregion
         int locker_EveryTimeDo = 0;
@@ -241,11 +241,11 @@ namespace 俄罗斯方块
         }
 #endregion
 
-        int locker_DrawGameDataDetial = 0;
-        private void DrawGameDataDetial(DrawGameData_Action action)
+        int locker_DrawGameDataDetail = 0;
+        private void DrawGameDataDetail(DrawGameData_Action action)
         {
             // A second concurrent draw is skipped entirely rather than waiting for the first.
-            if (System.Threading.Interlocked.CompareExchange(ref locker_DrawGameDataDetial, 1, 0) != 0)
+            if (System.Threading.Interlocked.CompareExchange(ref locker_DrawGameDataDetail, 1, 0) != 0)
                 return;//限保证同时只被调用一次 //就获得了出让线程的效果
             try
             {
@@ -271,7 +271,7 @@ namespace 俄罗斯方块
             }
             finally
             {
-                locker_DrawGameDataDetial = 0;
+                locker_DrawGameDataDetail = 0;
             }
         }
 
@@ -297,13 +297,13 @@ namespace 俄罗斯方块
             // does not wait for the draw.
             if (this.glcMainArea.InvokeRequired == false)
             {
-                this.DrawGameDataDetial(action);
+                this.DrawGameDataDetail(action);
             }
             else
             {                
                 this.glcMainArea.BeginInvoke(new Action(delegate()
                 {
-                    this.DrawGameDataDetial(action);
+                    this.DrawGameDataDetail(action);
                 }));
             }
         }
@@ -501,7 +501,7 @@ namespace 俄罗斯方块
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void picSamll_Paint(object sender, PaintEventArgs e)
+        private void picSmall_Paint(object sender, PaintEventArgs e)
         {
             floor.MOBJNext.DisplaySmall(e.Graphics);
         }
@@ -582,7 +582,7 @@ namespace 俄罗斯方块
                 help.ShowDialog(this);
         }
 
-        private void 级ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 级魔法学徒ToolStripMenuItem_Click(object sender, EventArgs e)
         {
            SetLevel(1);           
         }
@@ -610,7 +610,7 @@ namespace 俄罗斯方块
             PubClass.GlobalString.Write_ConfigFile_DefaultLevel(level);
         }
 
-        private void 级ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void 级魔导士ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetLevel(2);            
         }
@@ -701,7 +701,7 @@ namespace 俄罗斯方块
                 GL.End();
                
                 glcMainArea.SwapBuffers();               
-                DrawGameDataDetial(DrawGameData_Action.DrawBlock); //GL清除了画面, 重画地板和方块
+                DrawGameDataDetail(DrawGameData_Action.DrawBlock); //GL清除了画面, 重画地板和方块
             }
             catch (Exception)
             {
