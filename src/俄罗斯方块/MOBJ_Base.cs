@@ -283,7 +283,7 @@ namespace 俄罗斯方块
     /// </summary>
     class MOBJ_Z_right : MOBJ_Base //Z向右突出
     {
-        private Color color = Color.FromArgb(-65536);
+        private Color color = Color.Red;
         private BoolArray Shape_A = new BoolArray(new Boolean[,] { { false, false, false }, { true, true, false }, { false, true, true } }); //形状A
         private BoolArray Shape_B = new BoolArray(new Boolean[,] { { false, true, false }, { true, true, false }, { true, false, false } }); //形状B
         //由上组合而成

@@ -10,7 +10,7 @@ namespace 俄罗斯方块
     public class PubClass
     {
         public enum type_Block { big = 0, small = 1 }
-        public static int Soft_flag = -1;
+        public static int Soft_flag = CH_SIMPLIFIED;
         /// <summary>
         /// 简体中文(Soft_flag的默认值)
         /// </summary>

@@ -539,7 +539,6 @@ namespace 俄罗斯方块
 
         }
 
-        int jishu = 0;
         private void 开始ToolStripMenuItem_Click(object sender, EventArgs e)
         {
                     if (floor.IsGameOver) //新游戏
