@@ -84,7 +84,7 @@ namespace 俄罗斯方块.Tests
                 {
                     string window = "";
                     for (int wait = 0; wait < 100 && window == ""; wait++, Thread.Sleep(100))
-                        window = Xdotool("search --name \"v1\\.0\"").Trim();
+                        window = Xdotool("search --onlyvisible --name \"v1\\.0\"").Trim(); // not the test process's own unshown frmMain windows
                     Assert.NotEqual("", window);
                     Thread.Sleep(500);
                     Xdotool("mousemove --window " + window.Split('\n')[0] + " 200 200");
