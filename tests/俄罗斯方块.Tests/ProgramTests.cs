@@ -53,7 +53,7 @@ namespace 俄罗斯方块.Tests
 
                 ToolStripMenuItem inputDevice = Reflect.Get<ToolStripMenuItem>(main, "inputDeviceToolStripMenuItem");
                 Reflect.Call(main, "inputDeviceToolStripMenuItem_DropDownOpening", inputDevice, EventArgs.Empty);
-                Assert.Equal(0, inputDevice.DropDownItems.Count);
+                Assert.Empty(inputDevice.DropDownItems);
                 Assert.True(joystick.IsProviding);
                 Reflect.Call(main, "menuStrip1_MenuActivate", null, EventArgs.Empty);
                 Assert.Equal("输入设备(J未检测到)ⓕ", inputDevice.Text);
